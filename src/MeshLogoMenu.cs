@@ -11,6 +11,10 @@ using Boo.Lang.Runtime;
 [Serializable]
 public class MeshLogoMenu  : MonoBehaviour
 {	
+	// Whether the pointer is over the logo; a hover load that finishes after the pointer has
+	// moved on again leaves the image as it is.
+	bool hover;
+	
 	public IEnumerator  Start ()
 	{
 		WWW www1 = new WWW("file:///" + Application.dataPath + "/../fsdata/logo_a.png");
@@ -34,25 +38,38 @@ public class MeshLogoMenu  : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Loads the hover image again on each mouse enter; nothing is cached.
+	/// Loads the hover image again on each mouse enter; nothing is cached, so the image it replaces
+	/// is destroyed.
 	/// </summary>
 	public IEnumerator  OnMouseEnter ()
 	{
+		hover = true;
 		WWW www = new WWW("file:///" + Application.dataPath + "/../fsdata/logo_a.png");
 		yield return www;
 		
 		if (www.error != null)
 			Destroy(gameObject);
 		
-		renderer.material.mainTexture = www.texture;
+		if (hover)
+		{
+			Destroy(renderer.material.mainTexture);
+			renderer.material.mainTexture = www.texture;
+		}
+		www.Dispose();
 	}
 	
 	public IEnumerator  OnMouseExit ()
 	{
+		hover = false;
 		WWW www = new WWW("file:///" + Application.dataPath + "/../fsdata/logo_na.png");
 		yield return www;
 		
-		renderer.material.mainTexture = www.texture;
+		if (!hover)
+		{
+			Destroy(renderer.material.mainTexture);
+			renderer.material.mainTexture = www.texture;
+		}
+		www.Dispose();
 	}
 	
 	public void  OnMouseUp ()

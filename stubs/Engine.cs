@@ -156,5 +156,10 @@ namespace UnityEngine
 				error = e.Message;
 			}
 		}
+
+		// The file is read and closed when the WWW is made, so there is nothing left to release.
+		public void Dispose()
+		{
+		}
 	}
 }

@@ -12,9 +12,11 @@ namespace UnityEngine
 		// Set by Destroy; the engine removes the object at frame end.
 		public bool destroyed;
 
+		// As in the engine, null is let pass.
 		public static void Destroy(Object obj)
 		{
-			obj.destroyed = true;
+			if (obj != null)
+				obj.destroyed = true;
 		}
 	}
 

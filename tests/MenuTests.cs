@@ -1,3 +1,4 @@
+using System.Collections;
 using System.IO;
 using System.Linq;
 
@@ -195,9 +196,18 @@ public class MenuTests
 		meshLogo.StartCoroutine(meshLogo.Start());
 		Assert.Equal("logo_na.png", logo.renderer.material.mainTexture.name);
 
+		Texture2D replaced = logo.renderer.material.mainTexture;
 		meshLogo.StartCoroutine(meshLogo.OnMouseEnter());
 		Assert.Equal("logo_a.png", logo.renderer.material.mainTexture.name);
+		Assert.True(replaced.destroyed);
 		meshLogo.StartCoroutine(meshLogo.OnMouseExit());
+		Assert.Equal("logo_na.png", logo.renderer.material.mainTexture.name);
+
+		// The pointer leaves again before the hover image has loaded.
+		IEnumerator enter = meshLogo.OnMouseEnter();
+		enter.MoveNext();
+		meshLogo.StartCoroutine(meshLogo.OnMouseExit());
+		enter.MoveNext();
 		Assert.Equal("logo_na.png", logo.renderer.material.mainTexture.name);
 		meshLogo.OnMouseUp();
 		Assert.Equal("file:///" + Application.dataPath + "/../website.url", Application.openedURL);
