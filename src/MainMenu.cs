@@ -2,8 +2,6 @@ using System;
 
 using UnityEngine;
 
-using Boo.Lang.Runtime;
-
 /// <summary>
 /// Main menu drawn with immediate-mode GUI. Language, sound volume and final score are kept in
 /// PlayerPrefs under "LangEng", "AudioVolum" and "finalScore".

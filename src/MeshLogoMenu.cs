@@ -3,8 +3,6 @@ using System.Collections;
 
 using UnityEngine;
 
-using Boo.Lang.Runtime;
-
 /// <summary>
 /// Logo that loads its textures from the fsdata folder beside the data folder at run time.
 /// </summary>
