@@ -82,10 +82,8 @@ public class MainMenu : MonoBehaviour
 	// This is the start function.
 	public void  Start ()
 	{
-		bool True;
 		// Each visit to the menu resets the stored final score to 0.
 		PlayerPrefs.SetInt("finalScore", 0);
-		True = true;
 		
 		// Enable pause menu.
 		pauseEnabled = true;
@@ -101,7 +99,7 @@ public class MainMenu : MonoBehaviour
 				rend = rendObject.renderer;
 				rend.enabled = true;
 				// sharedMaterial swaps the material asset itself rather than a per-renderer copy.
-				if(LangSelectENG == True)
+				if(LangSelectENG == true)
 				{
 					rend.sharedMaterial = materialEng;
 				}
@@ -118,10 +116,7 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	public void  OnGUI ()
 	{
-		bool True;
-		True = true;
-		
-		if(LangSelectENG == True)
+		if(LangSelectENG == true)
 		{
 			// Use the custom GUI skin.
 			GUI.skin = guiStyle;
@@ -134,7 +129,7 @@ public class MainMenu : MonoBehaviour
 			GUI.skin.button.fontSize = 22;
 		
 			// Pause menu.
-			if (pauseEnabled == True)
+			if (pauseEnabled == true)
 			{
 			
 				// New game button.
@@ -151,7 +146,7 @@ public class MainMenu : MonoBehaviour
 				
 				// Clicking hides the main panel and shows the options panel from the next GUI
 				// event on.
-				if (GUI.Button(new Rect((Screen.width/2)-125,(Screen.height/2)-20,250,50),"O P T I O N S" ) && pauseEnabled == True)
+				if (GUI.Button(new Rect((Screen.width/2)-125,(Screen.height/2)-20,250,50),"O P T I O N S" ) && pauseEnabled == true)
 				{		     
 					pauseEnabled = false;
 					settingsEnabled = true;
@@ -173,7 +168,7 @@ public class MainMenu : MonoBehaviour
 			}
 			
 			// Settings Menu.
-			if (settingsEnabled == True)
+			if (settingsEnabled == true)
 			{
 				GUI.Box(new Rect((Screen.width/2)-200,(Screen.height/2)-140,400,500),"O P T I O N S");
 				
@@ -299,7 +294,7 @@ public class MainMenu : MonoBehaviour
 				// Shows the percentage, for example 55 shown as "55%".
 				GUI.Box(new Rect((Screen.width/2)+5, (Screen.height/2)+185, 120, 40), soundVolume + "%");
 					
-				if (GUI.Button(new Rect((Screen.width/2)-125,(Screen.height/2)+290,250,50),"B A C K") && settingsEnabled == True)
+				if (GUI.Button(new Rect((Screen.width/2)-125,(Screen.height/2)+290,250,50),"B A C K") && settingsEnabled == true)
 				{
 					settingsEnabled = false;
 					pauseEnabled = true;
@@ -335,7 +330,7 @@ public class MainMenu : MonoBehaviour
 			GUI.skin.button.font = pauseMenuFontRus;
 			
 			// Pause menu.
-			if (pauseEnabled == True)
+			if (pauseEnabled == true)
 			{
 				
 				// New game button.
@@ -356,7 +351,7 @@ public class MainMenu : MonoBehaviour
 				
 				/* The button enables the settings panel and
 				disables the pause panel when clicked. */
-				if (GUI.Button(new Rect((Screen.width/2)-125,(Screen.height/2)-20,250,50),"Настройки") && pauseEnabled == True)
+				if (GUI.Button(new Rect((Screen.width/2)-125,(Screen.height/2)-20,250,50),"Настройки") && pauseEnabled == true)
 				{
 					// We switch the resume true bool to false to disable the pause panel.
 					pauseEnabled = false;
@@ -378,7 +373,7 @@ public class MainMenu : MonoBehaviour
 				}
 			}
 			
-			if (settingsEnabled == True)
+			if (settingsEnabled == true)
 			{
 				// Layout rects match the English branch, so both languages place controls in the
 				// same spots.
@@ -496,7 +491,7 @@ public class MainMenu : MonoBehaviour
 				GUI.skin.button.fontSize = 17;
 				
 				// Settings back/close button back to enabled the pause menu.
-				if (GUI.Button(new Rect((Screen.width/2)-125,(Screen.height/2)+290,250,50),"Назад") && settingsEnabled == True)
+				if (GUI.Button(new Rect((Screen.width/2)-125,(Screen.height/2)+290,250,50),"Назад") && settingsEnabled == true)
 				{
 					settingsEnabled = false;
 					pauseEnabled = true;
